@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class QuestionSetUp : MonoBehaviour
+{
+	void Start ()
+    {
+	
+	}
+	
+	void Update ()
+    {
+	
+	}
+}
