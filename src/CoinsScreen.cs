@@ -16,11 +16,13 @@ public class CoinsScreen : ScreenBase
     {
         coin.text = PlayerManager.Instance.Coins.ToString();
         InAppPurchase.OnPurchaseSuccess += OnPurchaseSuccess;
+        InAppPurchase.OnPurchaseFail += OnPurchaseFailed;
     }
 
     private void OnDisable()
     {
         InAppPurchase.OnPurchaseSuccess -= OnPurchaseSuccess;
+        InAppPurchase.OnPurchaseFail -= OnPurchaseFailed;
     }
     void Start ()
     {
