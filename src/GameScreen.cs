@@ -92,6 +92,8 @@ public class GameScreen : ScreenBase
             questionImage[i].gameObject.SetActive(true);
         }
         questionHint.text = "HINT : " + question.hintText;
+        // A bought hint is for its own question only; the next one has to be bought again.
+        questionHint.gameObject.SetActive(false);
         // CurrentLevel is shown one-based, so level 0 displays as "LEVEL 1".
         levelToLoad.text = "LEVEL " + (PlayerManager.Instance.CurrentLevel + 1);
         ResetShowCoinsButton();

@@ -175,6 +175,7 @@ public class GameTests : IDisposable
 
         AnswerAndContinue();
         Assert.Contains("AnswerByCoins", Screen);
+        Assert.DoesNotContain("HintText", Screen);
         while (Coins >= 5) Click("Hint");
         Assert.Equal(0, Coins);
         Click("Hint");
