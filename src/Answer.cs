@@ -12,11 +12,11 @@ public class Answer : MonoBehaviour
     public bool showAnswer;
     [HideInInspector]
     public Option optionInsertedCache;
-    private TweenUI m_TweeenUI;
+    private TweenUI m_TweenUI;
     
     private void Awake()
     {
-        m_TweeenUI = answerText.GetComponent<TweenUI>();
+        m_TweenUI = answerText.GetComponent<TweenUI>();
     }
     public void ResetAnswer()
     {
@@ -49,14 +49,14 @@ public class Answer : MonoBehaviour
     public void SetAnswer(string answer)
     {
         answerText.text = string.Empty + answer.ToUpper();
-        m_TweeenUI.playTween = false;
+        m_TweenUI.playTween = false;
     }
 
     public void ShowAnswerToUser()
     {
         OnAnswerClicked();
         answerText.gameObject.SetActive(true);
-        m_TweeenUI.playTween = true;
+        m_TweenUI.playTween = true;
     }
 
     //we shake only the options

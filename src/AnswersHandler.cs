@@ -22,7 +22,7 @@ public class AnswersHandler : MonoBehaviour
         return false;
     }
 
-    public bool IsCorrenctAnswerEntered()
+    public bool IsCorrectAnswerEntered()
     {
         bool dump = false;
         if (answer.Length == 1)
@@ -209,7 +209,7 @@ public class AnswersHandler : MonoBehaviour
         }
     }
 
-    public void RemoveAllAnsweredByuser()
+    public void RemoveAllAnsweredByUser()
     {
         for (int i = 0; i < rowOneAnswersCache.Length; i++)
         {

@@ -11,6 +11,6 @@ public class CoinStatus : MonoBehaviour
 	
     public void PlayAnimation()
     {
-        m_Animator.SetTrigger(HashId.sclaeInOut);
+        m_Animator.SetTrigger(HashId.scaleInOut);
     }
 }

@@ -34,7 +34,7 @@ public class CorrectScreen : ScreenBase
         Invoke("EnableCoinsEarned", 0.5f);
     }
 
-    public void InscreaseCoinsByTimes()
+    public void IncreaseCoinsByTimes()
     {
         coinsToAdd = coinsToAdd * 5;
         m_CoinsEarnedText.text = "+" + coinsToAdd;

@@ -30,19 +30,19 @@ public class GameManager : MonoBehaviour
     private void OnEnable()
     {
         Option.OptionPressedByUser += OnOptionPressedByUser;
-        GameScreen.SendMessageToGameManager += OnMessageResevedFromGameSceen;
-        CoinsScreen.SendMessageToGameManager += OnMessageResevedFromGameSceen;
-        CorrectScreen.SendMessageToGameManager += OnMessageResevedFromGameSceen;
+        GameScreen.SendMessageToGameManager += OnMessageReceivedFromGameScreen;
+        CoinsScreen.SendMessageToGameManager += OnMessageReceivedFromGameScreen;
+        CorrectScreen.SendMessageToGameManager += OnMessageReceivedFromGameScreen;
         AdManager.AdFinishEvent += OnVideoAdFinished;
     }
 
     private void OnDisable()
     {
         Option.OptionPressedByUser -= OnOptionPressedByUser;
-        GameScreen.SendMessageToGameManager -= OnMessageResevedFromGameSceen;
+        GameScreen.SendMessageToGameManager -= OnMessageReceivedFromGameScreen;
         AdManager.AdFinishEvent -= OnVideoAdFinished;
-        CorrectScreen.SendMessageToGameManager -= OnMessageResevedFromGameSceen;
-        CoinsScreen.SendMessageToGameManager -= OnMessageResevedFromGameSceen;
+        CorrectScreen.SendMessageToGameManager -= OnMessageReceivedFromGameScreen;
+        CoinsScreen.SendMessageToGameManager -= OnMessageReceivedFromGameScreen;
     }
 
     public void StartNewQuestion()
@@ -71,12 +71,12 @@ public class GameManager : MonoBehaviour
         m_AdManager.ShowInterstitialAd(); 
     }
 
-    public void OnMessageResevedFromGameSceen(GameActionType actionType)
+    public void OnMessageReceivedFromGameScreen(GameActionType actionType)
     {
         switch(actionType)
         {
             case GameActionType.SHOW_ANSWER_BY_COINS:
-                answersHandler.RemoveAllAnsweredByuser();
+                answersHandler.RemoveAllAnsweredByUser();
                 break;
             case GameActionType.SHOW_ANSWER_BY_ADS:
                 m_AdManager.ShowRewardAd(VideoAdType.ShowAnswer);
@@ -109,7 +109,7 @@ public class GameManager : MonoBehaviour
         //check if all answers are occupied
         if (answersHandler.AllAnswersOccupied())
         {
-            if (answersHandler.IsCorrenctAnswerEntered())
+            if (answersHandler.IsCorrectAnswerEntered())
             {
                 m_ScreenManager.ToggleScreen(ScreenType.CorrectScreen, true);
                 m_AudioSource.PlayOneShot(m_CorrectAnsClip);
@@ -136,10 +136,10 @@ public class GameManager : MonoBehaviour
                 PlayerManager.Instance.Coins += 5;
                 break;
             case VideoAdType.DoubleCoin:
-                m_CorrectScreen.InscreaseCoinsByTimes();
+                m_CorrectScreen.IncreaseCoinsByTimes();
                 break;
             case VideoAdType.ShowAnswer:
-                answersHandler.RemoveAllAnsweredByuser();
+                answersHandler.RemoveAllAnsweredByUser();
                 break;
             case VideoAdType.None:
                 break;

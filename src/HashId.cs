@@ -4,7 +4,7 @@ public class HashId
 {
     public static int wrongAnswer = Animator.StringToHash("WrongAnswer");
     public static int shake = Animator.StringToHash("Shake");
-    public static int sclaeInOut = Animator.StringToHash("ScaleInOut");
+    public static int scaleInOut = Animator.StringToHash("ScaleInOut");
     public static int easeIn = Animator.StringToHash("EaseIn");
     public static int easeOut = Animator.StringToHash("EaseOut");
     public static int scaleIn = Animator.StringToHash("ScaleIn");

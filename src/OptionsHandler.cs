@@ -25,13 +25,13 @@ public class OptionsHandler : MonoBehaviour
         if(allAnswersWithout.Length != 20)
         {
 
-            int charsTobeGenerated = 20 - allAnswersWithout.Length;
+            int charsToBeGenerated = 20 - allAnswersWithout.Length;
 
-            allAnswersWithout = allAnswersWithout + GenerateRemainingChars(charsTobeGenerated);
+            allAnswersWithout = allAnswersWithout + GenerateRemainingChars(charsToBeGenerated);
 
         }
 
-        ScrumbleAndSetString(allAnswersWithout);
+        ScrambleAndSetString(allAnswersWithout);
         
     }
 
@@ -51,7 +51,7 @@ public class OptionsHandler : MonoBehaviour
         return finalString;
     }
 
-    private void ScrumbleAndSetString(string optionString)
+    private void ScrambleAndSetString(string optionString)
     {
         System.Random random = new System.Random();
         var sb = new System.Text.StringBuilder();
