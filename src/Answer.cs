@@ -48,7 +48,7 @@ public class Answer : MonoBehaviour
 
     public void SetAnswer(string answer)
     {
-        answerText.text = string.Empty + answer.ToUpper();
+        answerText.text = answer.ToUpper();
         m_TweenUI.playTween = false;
     }
 

@@ -13,9 +13,7 @@ public class AnswersHandler : MonoBehaviour
     private string[] answer;
 
     public bool AllAnswersOccupied() {
-        bool result1 = IsAllRowOneOccupied();
-        bool result2 = IsAllRowTwoOccupied();
-        if (result1 && result2)
+        if (IsAllRowOneOccupied() && IsAllRowTwoOccupied())
         {
             return true;
         }
@@ -24,31 +22,25 @@ public class AnswersHandler : MonoBehaviour
 
     public bool IsCorrectAnswerEntered()
     {
-        bool dump = false;
         if (answer.Length == 1)
         {
             if (answer[0].Contains(WhatIsWrittenInRowOne()))
             {
                 return true;
             }
-            return dump;
+            return false;
         }
         
         if(answer.Length == 2)
         {
-            string s1 = WhatIsWrittenInRowOne();
-            string s2 = WhatIsWrittenInRowTwo();
-
-            string s = s1 + s2;
-
-            if (s.Contains(answer[0] + answer[1]))
+            if ((WhatIsWrittenInRowOne() + WhatIsWrittenInRowTwo()).Contains(answer[0] + answer[1]))
             {
                 return true;
             }
-            return dump;
+            return false;
         }
         
-        return dump;
+        return false;
     }
 
     public void ShakeAllAnswers()
@@ -69,7 +61,7 @@ public class AnswersHandler : MonoBehaviour
 
         for (int i = 0; i < rowOneAnswersCache.Length; i++)
         {
-            finalResult = finalResult + string.Empty + rowOneAnswersCache[i].optionInsertedCache.label.text;
+            finalResult = finalResult + rowOneAnswersCache[i].optionInsertedCache.label.text;
         }
 
         return finalResult;
@@ -81,7 +73,7 @@ public class AnswersHandler : MonoBehaviour
 
         for (int i = 0; i < rowTwoAnswersCache.Length; i++)
         {
-            finalResult = finalResult + string.Empty + rowTwoAnswersCache[i].optionInsertedCache.label.text;
+            finalResult = finalResult + rowTwoAnswersCache[i].optionInsertedCache.label.text;
         }
 
         return finalResult;

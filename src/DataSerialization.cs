@@ -28,7 +28,7 @@ public class DataSerialization
             {
                 data = default(T);
             }
-            return (T)Convert.ChangeType(data, typeof(T));
+            return data;
         }
         return (T)Convert.ChangeType(null, typeof(T));
     }

@@ -21,7 +21,7 @@ public class Option : MonoBehaviour
     }
     public void ResetOption(string optionLabel)
     {  
-        label.text = string.Empty + optionLabel;
+        label.text = optionLabel;
         container.SetActive(true);
         optionCanvasGroup.blocksRaycasts = true;
         optionCanvasGroup.interactable = true;

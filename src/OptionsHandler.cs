@@ -46,9 +46,7 @@ public class OptionsHandler : MonoBehaviour
             stringChars[i] = chars[random.Next(chars.Length)];
         }
 
-        var finalString = new string(stringChars);
-        
-        return finalString;
+        return new string(stringChars);
     }
 
     private void ScrambleAndSetString(string optionString)

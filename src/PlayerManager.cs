@@ -13,7 +13,7 @@ public class PlayerManager : MonoBehaviour
             {
                 _instance = FindObjectOfType<PlayerManager>();
             }
-            return PlayerManager._instance;
+            return _instance;
         }
     }
 
