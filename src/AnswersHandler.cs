@@ -127,12 +127,6 @@ public class AnswersHandler : MonoBehaviour
             {
                 rowTwoAnswersCache[position].InsertOptionHere(optionToInsert);
             }
-            else
-            {
-            }
-        }
-        else
-        {
         }
         
     }

@@ -8,7 +8,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of the game, played through the example's scene by clicks and waits.
+/// Plays the game through the example's scene, by clicks and waits.
 /// </summary>
 public class GameTests : IDisposable
 {
